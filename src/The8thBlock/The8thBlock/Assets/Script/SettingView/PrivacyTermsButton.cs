@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PrivacyTermsButton : MonoBehaviour
+{
+    public string url;
+
+    public void OnClick()
+    {
+        Application.OpenURL(url);
+    }
+}
