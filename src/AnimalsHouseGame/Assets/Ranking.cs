@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.SocialPlatforms.Impl;
 
 // PlayerPrefs
 public class Ranking : MonoBehaviour

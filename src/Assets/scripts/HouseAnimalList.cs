@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;
-using UnityEngine.SceneManagement;
 
 public class HouseAnimalList : MonoBehaviour
 {
