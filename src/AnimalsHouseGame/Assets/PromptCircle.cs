@@ -31,7 +31,7 @@ public class PromptCircle : MonoBehaviour
         string houseName = correctHouse.name;
         string animalSpriteName = correctAnimal.transform.Find("bodyObj").GetComponent<SpriteRenderer>().sprite.name;
 
-        if (houseName.Replace("House", string.Empty) == animalSpriteName.Replace("body", string.Empty))
+        if (houseName.Replace("House", string.Empty).Replace("LORRETRO", "KENTO").Replace("ALSARO", "MAO") == animalSpriteName.Replace("body", string.Empty))
         {
             promptCircleGameObject.transform.position = leftLocale;
         }

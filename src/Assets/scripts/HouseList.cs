@@ -238,6 +238,8 @@ public class HouseList : MonoBehaviour
     {
         LORRETROListCount = 0;
         ALSAROListCount = 0;
+        LIEListCount = 0;
+        DAIListCount = 0;
     }
 
     public void Door(string animalName)

@@ -69,6 +69,7 @@ public class CharacterManager : MonoBehaviour
 
   void Start()
   {
+    this.SetImg();
     this.MoveArms(5, 1.0f, Ease.InOutSine);
     this.MoveHead(5, 1.0f, Ease.InOutSine);
     this.MoveEar(10, 1.0f, Ease.InOutSine);

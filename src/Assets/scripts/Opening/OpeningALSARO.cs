@@ -10,9 +10,14 @@ public class OpeningALSARO : MonoBehaviour
 
   public void Move()
   {
+    this.openingALSAROMarkGameObject.transform.localScale = openinfALSAROHandFirstScale;
+    this.openingALSAROMarkGameObject.transform
+      .DOScale(this.openingALSAROMarkScale, this.openingALSAROMarkScaleTime)
+      .SetLoops(-1, LoopType.Yoyo);
   }
 
   public void Stop()
   {
+    this.openingALSAROMarkGameObject.transform.DOKill(false);
   }
 }
