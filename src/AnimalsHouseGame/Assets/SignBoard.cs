@@ -16,11 +16,11 @@ public class SignBoard : MonoBehaviour
         }
         signBoardGameObject.SetActive(true);
 
-        if (LeftAnimal ==  "PONTA")
+        if (LeftAnimal ==  "LORRETRO")
         {
             signBoardGameObject.transform.DORotate(new Vector3(0, 0, 0), changeRotateTime);
         }
-        else if (LeftAnimal == "MIMI")
+        else if (LeftAnimal == "ALSARO")
         {
             signBoardGameObject.transform.DORotate(new Vector3(0, 180, 0), changeRotateTime);
         }
