@@ -77,8 +77,8 @@ public class Scene
         gM.cloudScript.cloud1FinishXLocale = -11;
         gM.cloudScript.cloud0MoveTime = 30;
         gM.cloudScript.cloud1MoveTime = 40;
-        gM.cloudScript.cloud0SpeepUpMoveTime = 8;
-        gM.cloudScript.cloud1SpeepUpMoveTime = 10;
+        gM.cloudScript.cloud0SpeepUpMoveTime = 4;
+        gM.cloudScript.cloud1SpeepUpMoveTime = 5;
         gM.backGroundPartsCanvasGameObject = Add("BackGroundPartsCanvas", null, 0, 0);
         for (int i = 0; i < 4; i++)
         {
