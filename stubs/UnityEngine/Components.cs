@@ -2,6 +2,7 @@
 // Sprites and clips are blank placeholders with a name; what an AudioSource plays is written down for the host to print.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -63,39 +64,7 @@ namespace UnityEngine
     {
         public static Collider2D OverlapPoint(Vector2 point)
         {
-            foreach (GameObject root in Player.roots)
-            {
-                Collider2D found = Overlap(root, point);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        static Collider2D Overlap(GameObject go, Vector2 point)
-        {
-            if (!go.activeInHierarchy)
-            {
-                return null;
-            }
-            foreach (Collider2D collider in go.GetComponents<Collider2D>())
-            {
-                if (collider.OverlapPoint(point))
-                {
-                    return collider;
-                }
-            }
-            foreach (Transform child in go.transform.children)
-            {
-                Collider2D found = Overlap(child.gameObject, point);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
+            return Player.Active().SelectMany(go => go.GetComponents<Collider2D>()).FirstOrDefault(collider => collider.OverlapPoint(point));
         }
     }
 
@@ -106,21 +75,7 @@ namespace UnityEngine
         public int pixelWidth = 1920;
         public int pixelHeight = 1080;
 
-        public static Camera main
-        {
-            get
-            {
-                foreach (GameObject root in Player.roots)
-                {
-                    Camera camera = root.GetComponent<Camera>();
-                    if (camera != null && root.activeInHierarchy)
-                    {
-                        return camera;
-                    }
-                }
-                return null;
-            }
-        }
+        public static Camera main => Player.Active().Select(go => go.GetComponent<Camera>()).FirstOrDefault(camera => camera != null);
 
         float UnitsPerPixel => 2f * orthographicSize / pixelHeight;
 

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -205,36 +206,7 @@ namespace UnityEngine
         // only objects active in the hierarchy are found
         public static GameObject Find(string name)
         {
-            foreach (GameObject root in Player.roots)
-            {
-                GameObject found = FindActive(root, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        static GameObject FindActive(GameObject go, string name)
-        {
-            if (!go.activeInHierarchy)
-            {
-                return null;
-            }
-            if (go.name == name)
-            {
-                return go;
-            }
-            foreach (Transform child in go.transform.children)
-            {
-                GameObject found = FindActive(child.gameObject, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
+            return Player.Active().FirstOrDefault(go => go.name == name);
         }
 
         internal override void DestroyNow()

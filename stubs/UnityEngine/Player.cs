@@ -3,6 +3,7 @@
 // then the destroys that fall due. The pointer is pressed and released here, as a device would.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -147,30 +148,24 @@ namespace UnityEngine
 
         static List<MonoBehaviour> ActiveBehaviours()
         {
-            var found = new List<MonoBehaviour>();
-            foreach (GameObject root in roots.ToArray())
-            {
-                Collect(root, found);
-            }
-            return found;
+            return Active().SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList();
         }
 
-        static void Collect(GameObject go, List<MonoBehaviour> found)
+        // the scene's objects active in the hierarchy, parents before children
+        internal static IEnumerable<GameObject> Active()
         {
-            if (!go.activeInHierarchy)
+            var stack = new Stack<GameObject>(Enumerable.Reverse(roots));
+            while (stack.Count > 0)
             {
-                return;
-            }
-            foreach (Component component in go.components)
-            {
-                if (component is MonoBehaviour behaviour)
+                GameObject go = stack.Pop();
+                if (go.activeInHierarchy)
                 {
-                    found.Add(behaviour);
+                    yield return go;
+                    for (int i = go.transform.children.Count - 1; i >= 0; i--)
+                    {
+                        stack.Push(go.transform.children[i].gameObject);
+                    }
                 }
-            }
-            foreach (Transform child in go.transform.children)
-            {
-                Collect(child.gameObject, found);
             }
         }
 
