@@ -257,7 +257,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal double resumeAt;
-        internal int steppedFrame;
+        internal int steppedFrame = -1;
     }
 
     public class YieldInstruction { }

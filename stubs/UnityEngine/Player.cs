@@ -104,7 +104,7 @@ namespace UnityEngine
 
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
-                if (coroutine.steppedFrame < frame + 1 && time + 1e-6 >= coroutine.resumeAt)
+                if (coroutine.steppedFrame != frame && time + 1e-6 >= coroutine.resumeAt)
                 {
                     Step(coroutine);
                 }
@@ -135,7 +135,7 @@ namespace UnityEngine
         // runs a coroutine up to its next yield; it stops with its object's deactivation or destruction
         internal static void Step(Coroutine coroutine)
         {
-            coroutine.steppedFrame = frame + 1;
+            coroutine.steppedFrame = frame;
             if (!Alive(coroutine.owner) || !coroutine.routine.MoveNext())
             {
                 coroutines.Remove(coroutine);
