@@ -159,9 +159,14 @@ namespace UnityEngine
 
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null ? !prefab : transform.parent.gameObject.activeInHierarchy);
 
+        // as in Unity, deactivating an object stops the coroutines of the behaviours under it
         public void SetActive(bool value)
         {
             activeSelf = value;
+            if (!value)
+            {
+                Player.coroutines.RemoveAll(coroutine => coroutine.owner.transform.IsUnder(transform));
+            }
         }
 
         public Component AddComponent(Type type)
@@ -309,6 +314,8 @@ namespace UnityEngine
         }
 
         public int childCount => children.Count;
+
+        internal bool IsUnder(Transform ancestor) => this == ancestor || (parentTransform != null && parentTransform.IsUnder(ancestor));
 
         public Transform GetChild(int index) => children[index];
 

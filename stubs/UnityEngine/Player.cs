@@ -104,7 +104,7 @@ namespace UnityEngine
 
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
-                if (coroutine.steppedFrame != frame && time + 1e-6 >= coroutine.resumeAt)
+                if (coroutine.steppedFrame != frame && time + 1e-6 >= coroutine.resumeAt && coroutines.Contains(coroutine))
                 {
                     Step(coroutine);
                 }
