@@ -265,9 +265,7 @@ namespace UnityEngine
         internal int steppedFrame = -1;
     }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
 
