@@ -52,7 +52,6 @@ public class Scene
         animal.bodyALSAROImg = Body("MAO");
         animal.bodyLIEImg = Body("LIE");
         animal.bodyDAIImg = Body("DAI");
-        animal.ease = Ease.InOutSine;
         Player.Prefab(animal.gameObject);
         House house = Add("House", null, 0, 0).AddComponent<House>();
         SpriteObject("HouseShadow", house.gameObject, 0, -2, "houseShadow");
@@ -469,7 +468,6 @@ public class Scene
         GameObject character = Add(name, parent, x, y);
         CharacterManager manager = character.AddComponent<CharacterManager>();
         manager.animalType = type;
-        manager.ease = Ease.InOutSine;
         manager.bodyObj = Parts(character);
         manager.bodyLORRETROImg = Body("KENTO");
         manager.bodyALSAROImg = Body("MAO");

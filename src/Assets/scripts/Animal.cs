@@ -226,13 +226,13 @@ public class Animal : MonoBehaviour
     void MoveLegs(float distance, float time, Ease easeType)
     {
         bodyObj[7].gameObject.transform.DOLocalMove(new Vector3(0, distance, 0), time, false)
-                .SetEase(ease)
+                .SetEase(easeType)
                 .SetLoops(-1, LoopType.Yoyo)
                 .SetRelative()
                 .SetDelay(time);
 
         bodyObj[8].gameObject.transform.DOLocalMove(new Vector3(0, distance, 0), time, false)
-                .SetEase(ease)
+                .SetEase(easeType)
                 .SetLoops(-1, LoopType.Yoyo)
                 .SetRelative();
     }

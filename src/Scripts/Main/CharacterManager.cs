@@ -115,14 +115,14 @@ public class CharacterManager : MonoBehaviour
   {
     bodyObj[7].gameObject.transform.DOLocalMove(new Vector3(0, distance, 0), time, false)
                   .SetRelative()
-                  .SetEase(ease)
+                  .SetEase(easeType)
                   .SetLoops(-1, LoopType.Yoyo)
                   .SetDelay(time);
 
 
     bodyObj[8].gameObject.transform.DOLocalMove(new Vector3(0, distance, 0), time, false)
                   .SetRelative()
-                  .SetEase(ease)
+                  .SetEase(easeType)
                   .SetLoops(-1, LoopType.Yoyo);
   }
 }
