@@ -110,35 +110,35 @@ public class HouseAnimalList : MonoBehaviour
             }
             if (choicedAnimals[1] == "LORRETRO")
             {
-                houseLORRETROList.transform.position = new Vector2(-2.5f, 5f);
+                houseLORRETROList.transform.position = new Vector2(-3.16f, 5f);
             }
             else if (choicedAnimals[1] == "ALSARO")
             {
-                houseALSAROList.transform.position = new Vector2(-2.5f, 5f);
+                houseALSAROList.transform.position = new Vector2(-3.16f, 5f);
             }
             else if (choicedAnimals[1] == "LIE")
             {
-                houseLIEList.transform.position = new Vector2(-2.5f, 5f);
+                houseLIEList.transform.position = new Vector2(-3.16f, 5f);
             }
             else if (choicedAnimals[1] == "DAI")
             {
-                houseDAIList.transform.position = new Vector2(-2.5f, 5f);
+                houseDAIList.transform.position = new Vector2(-3.16f, 5f);
             }
             if (choicedAnimals[2] == "LORRETRO")
             {
-                houseLORRETROList.transform.position = new Vector2(2.46f, 5f);
+                houseLORRETROList.transform.position = new Vector2(3.16f, 5f);
             }
             else if (choicedAnimals[2] == "ALSARO")
             {
-                houseALSAROList.transform.position = new Vector2(2.46f, 5f);
+                houseALSAROList.transform.position = new Vector2(3.16f, 5f);
             }
             else if (choicedAnimals[2] == "LIE")
             {
-                houseLIEList.transform.position = new Vector2(2.46f, 5f);
+                houseLIEList.transform.position = new Vector2(3.16f, 5f);
             }
             else if (choicedAnimals[2] == "DAI")
             {
-                houseDAIList.transform.position = new Vector2(2.46f, 5f);
+                houseDAIList.transform.position = new Vector2(3.16f, 5f);
             }
             if (choicedAnimals[3] == "LORRETRO")
             {
