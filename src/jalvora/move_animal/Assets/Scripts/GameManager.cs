@@ -612,7 +612,9 @@ public class GameManager : MonoBehaviour {
 
         bgmAudioSource.clip = finishBgmAudio;
         bgmAudioSource.loop = false;
-        bgmAudioSource.Play();
+        if (soundBgmFlag) {
+            bgmAudioSource.Play();
+        }
 
         finishCoroutineFlag = false;
         curtainGameObject.SetActive(false);
