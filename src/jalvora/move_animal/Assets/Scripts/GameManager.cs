@@ -842,7 +842,7 @@ public class GameManager : MonoBehaviour {
     }
 
     void SoundFirstSetting() {
-        cryAudioSource = GetComponent<AudioSource>();
+        cryAudioSource = gameObject.AddComponent<AudioSource>();
         bgmAudioSource = GetComponent<AudioSource>();
         bgmAudioSource.loop = true;
         bgmAudioSource.clip = startBgmAudio;
