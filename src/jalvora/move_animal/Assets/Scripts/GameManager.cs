@@ -612,9 +612,7 @@ public class GameManager : MonoBehaviour {
 
         bgmAudioSource.clip = finishBgmAudio;
         bgmAudioSource.loop = false;
-        if (soundBgmFlag) {
-            bgmAudioSource.Play();
-        }
+        SoundSetting();
 
         finishCoroutineFlag = false;
         curtainGameObject.SetActive(false);
