@@ -219,13 +219,13 @@ public class StartButton : MonoBehaviour
     if (!this.stage2StartButtonOpenedFlag)
     {
       float stage2StartButtonOpenScore = PlayerPrefs.GetFloat(stage2StartButtonOpenScoreKey, 0); //まずPlayerPrefsから値を取り出し
-      PlayerPrefs.SetFloat(stage2StartButtonOpenScoreKey, stage2StartButtonOpenScore + (float)score); //取り出した値に加算
+      PlayerPrefs.SetFloat(stage2StartButtonOpenScoreKey, stage2StartButtonOpenScore + score); //取り出した値に加算
 
       // 0.5秒後に0.8秒かけて仮スライダーの値をアニメーションさせる
       DOTween.To(
         () => this.stage1TotalScoreTmpSliderValue,
         (num) => this.stage1TotalScoreTmpSliderValue = num,
-        (stage2StartButtonOpenScore + (float)score) / this.stage2StartButtonOpenScoreBorder,
+        (stage2StartButtonOpenScore + score) / this.stage2StartButtonOpenScoreBorder,
         0.8f
       ).SetDelay(0.5f).OnComplete(() => {
 
@@ -233,11 +233,11 @@ public class StartButton : MonoBehaviour
         DOTween.To(
           () => this.stage1TotalScoreSliderValue,
           (num) => this.stage1TotalScoreSliderValue = num,
-          (stage2StartButtonOpenScore + (float)score) / this.stage2StartButtonOpenScoreBorder,
+          (stage2StartButtonOpenScore + score) / this.stage2StartButtonOpenScoreBorder,
           1.2f
         ).OnComplete(() => {
 
-          if (stage2StartButtonOpenScore + (float)score >= this.stage2StartButtonOpenScoreBorder)
+          if (stage2StartButtonOpenScore + score >= this.stage2StartButtonOpenScoreBorder)
           {
             road1To2GameObject.transform.DOScale(
               new Vector3(1.0f, 1.0f, 1.0f),
@@ -273,13 +273,13 @@ public class StartButton : MonoBehaviour
     else if (!this.stage3StartButtonOpenedFlag)
     {
       float stage3StartButtonOpenScore = PlayerPrefs.GetFloat(stage3StartButtonOpenScoreKey, 0); //まずPlayerPrefsから値を取り出し
-      PlayerPrefs.SetFloat(stage3StartButtonOpenScoreKey, stage3StartButtonOpenScore + (float)score); //取り出した値に加算
+      PlayerPrefs.SetFloat(stage3StartButtonOpenScoreKey, stage3StartButtonOpenScore + score); //取り出した値に加算
 
       // 0.5秒後に0.8秒かけて仮スライダーの値をアニメーションさせる
       DOTween.To(
         () => this.stage2TotalScoreTmpSliderValue,
         (num) => this.stage2TotalScoreTmpSliderValue = num,
-        (stage3StartButtonOpenScore + (float)score) / this.stage3StartButtonOpenScoreBorder,
+        (stage3StartButtonOpenScore + score) / this.stage3StartButtonOpenScoreBorder,
         0.8f
       ).SetDelay(0.5f).OnComplete(() => {
 
@@ -287,11 +287,11 @@ public class StartButton : MonoBehaviour
         DOTween.To(
           () => this.stage2TotalScoreSliderValue,
           (num) => this.stage2TotalScoreSliderValue = num,
-          (stage3StartButtonOpenScore + (float)score) / this.stage3StartButtonOpenScoreBorder,
+          (stage3StartButtonOpenScore + score) / this.stage3StartButtonOpenScoreBorder,
           1.2f
         ).OnComplete(() => {
 
-          if (stage3StartButtonOpenScore + (float)score >= this.stage3StartButtonOpenScoreBorder)
+          if (stage3StartButtonOpenScore + score >= this.stage3StartButtonOpenScoreBorder)
           {
             road2To3GameObject.transform.DOScale(
               new Vector3(1.0f, 1.0f, 1.0f),

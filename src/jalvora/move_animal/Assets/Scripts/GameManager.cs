@@ -806,12 +806,12 @@ public class GameManager : MonoBehaviour {
     }
 
     IEnumerator scoreTextScale() {
-        scoreTextGameObject.transform.DOScale((Vector2)new Vector2(1.2f, 1.2f), 0.2f).SetLoops(2, LoopType.Yoyo);
+        scoreTextGameObject.transform.DOScale(new Vector2(1.2f, 1.2f), 0.2f).SetLoops(2, LoopType.Yoyo);
         yield return new WaitForSeconds(0.01f);
     }
 
     IEnumerator addscoreTextMoving() {
-        GameObject scoreAddTextGameObjectInit = Instantiate(scoreAddTextGameObject) as GameObject;
+        GameObject scoreAddTextGameObjectInit = Instantiate(scoreAddTextGameObject);
         scoreAddTextGameObjectInit.transform.SetParent(gameStatusCanvasGameObject.transform);
         scoreAddTextGameObjectInit.transform.localScale = new Vector3(1.85f, 1.85f, 1.85f);
         RectTransform rect = scoreAddTextGameObjectInit.GetComponent<RectTransform>();
