@@ -71,9 +71,9 @@ public class Grass : MonoBehaviour {
 		StartCoroutine(MoveGrass(grassThick3GameObject, grassThick3LocaleX, grassThick3moveX, grassThick3MoveTime));
 	}
 
-	private IEnumerator MoveGrass(GameObject cloudGameObject, float localeX, float moveX, float time)
+	private IEnumerator MoveGrass(GameObject grassGameObject, float localeX, float moveX, float time)
 	{
-		iTween.MoveTo(cloudGameObject, iTween.Hash("x", localeX + moveX, "time", time, "islocal", true, "loopType", "pingPong"));
+		iTween.MoveTo(grassGameObject, iTween.Hash("x", localeX + moveX, "time", time, "islocal", true, "loopType", "pingPong"));
 		yield return new WaitForSeconds(0.01f);
 	}
 }

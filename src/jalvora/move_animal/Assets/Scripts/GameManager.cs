@@ -249,10 +249,10 @@ public class GameManager : MonoBehaviour {
                     choicedAnimals[0] = choicedAnimals[1];
                     choicedAnimals[1] = firstAnimal;
                 } else if (selectLevel == "level2") {
-                    string flistHouseAnimal = choicedAnimals[0];
+                    string firstHouseAnimal = choicedAnimals[0];
                     string middleHouseAnimal = choicedAnimals[1];
                     choicedAnimals[0] = choicedAnimals[2];
-                    choicedAnimals[1] = flistHouseAnimal;
+                    choicedAnimals[1] = firstHouseAnimal;
                     choicedAnimals[2] = middleHouseAnimal;
                 } else if (selectLevel == "level3") {
                     string firstAnimal = choicedAnimals[0];
