@@ -379,7 +379,7 @@ public class HouseList : MonoBehaviour
             }
         }
     }
-    public void Destory()
+    public void Destroy()
     {
         for (int i = 0; i < houseListGameObject.transform.childCount; i++)
         {

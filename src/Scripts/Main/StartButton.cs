@@ -142,7 +142,7 @@ public class StartButton : MonoBehaviour
     this.level3Flag = true;
   }
 
-  public void ChackOpenedStartButton()
+  public void CheckOpenedStartButton()
   {
     CheckStartButtonOpenFlag();
     // 2ステージ目が開いている場合と開いていない場合で処理を変える

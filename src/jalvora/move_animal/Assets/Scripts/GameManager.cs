@@ -195,7 +195,7 @@ public class GameManager : MonoBehaviour {
             openingStartButtonScript.SetFalseFlag();
             openingFlag = false;
             openingScreenGameObject.SetActive(false);
-            startButtonScript.ChackOpenedStartButton();
+            startButtonScript.CheckOpenedStartButton();
             startButtonScript.ButtonScaling();
             gameSelectScreenGameObject.SetActive(true);
             openingLORRETROScript.Stop();
@@ -428,7 +428,7 @@ public class GameManager : MonoBehaviour {
         animalListGameObject.SetActive(true);
 
         //家リスト破棄・生成
-        houseListScript.Destory();
+        houseListScript.Destroy();
         houseListScript.setHouses(choicedAnimals);
         houseAnimalListScript.SetStartLocale(choicedAnimals);
 
