@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on, through the scene's own components
+// The rules the game rests on, through the scene's own components
 public class RuleTests
 {
     static readonly Dictionary<string, float> allStagesOpen = new Dictionary<string, float> { { "stage2StartButtonOpenScoreKey", 100 }, { "stage3StartButtonOpenScoreKey", 200 } };

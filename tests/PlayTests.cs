@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One short test a job of the game, from the start that example/ gives
-public class JobTests
+// What a player does, one short test each, from the start that example/ gives
+public class PlayTests
 {
     static readonly Color yellow = new Color(1, 1, 0);
 
